@@ -18,8 +18,6 @@ namespace TreeViewInDropDownButton
         /// </summary>
         public CustomRadDropDownButton()
         {
-            System.Diagnostics.Debugger.Break();
-
             this.Resources.MergedDictionaries.Add(new ResourceDictionary()
             {
                  Source = new Uri("/TreeViewInDropDownButton;component/RadDropDownButton.xaml", UriKind.Relative)

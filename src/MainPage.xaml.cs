@@ -74,8 +74,8 @@ namespace TreeViewInDropDownButton
         #region IDataErrorInfo Members
 
         /// <summary>
-        /// Returns the message for SelectedNode whatever its value, so that binding reports the
-        /// error every time it is checked; all other names return null.
+        /// Returns the message for SelectedNode while no node is chosen; all other names return
+        /// null.
         /// </summary>
         public string this[string columnName]
         {
@@ -83,7 +83,7 @@ namespace TreeViewInDropDownButton
             {
                 String result = null;
 
-                if (columnName == "SelectedNode")
+                if (columnName == "SelectedNode" && SelectedNode == null)
                     result = "Please select a node";
 
                 return result;

@@ -69,6 +69,8 @@ namespace TreeViewInDropDownButton.Tests
             Assert.Equal("Please select a node", page["SelectedNode"]);
             Assert.Null(page["TreeNodes"]);
             Assert.Null(page.Error);
+            page.SelectedNode = page.TreeNodes[0];
+            Assert.Null(page["SelectedNode"]);
         }
     }
 
