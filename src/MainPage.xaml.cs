@@ -42,7 +42,7 @@ namespace TreeViewInDropDownButton
         public DataItemCollection TreeNodes
         {
             get{ return _treeNodes; } 
-            set { _treeNodes = value; OnP("TreeNodes"); }
+            set { _treeNodes = value; OnPropertyChanged("TreeNodes"); }
         }
 
         private DataItem _node;
@@ -56,7 +56,7 @@ namespace TreeViewInDropDownButton
             set
             {
                 _node = value;
-                OnP("SelectedNode");
+                OnPropertyChanged("SelectedNode");
             }
         }
 
@@ -65,10 +65,10 @@ namespace TreeViewInDropDownButton
         /// Raises PropertyChanged with the given property name; nothing happens when no handler is
         /// attached.
         /// </summary>
-        protected void OnP(String p)
+        protected void OnPropertyChanged(String propertyName)
         {
             if (PropertyChanged != null)
-                PropertyChanged(this, new PropertyChangedEventArgs(p));
+                PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         #region IDataErrorInfo Members
